@@ -22,7 +22,14 @@ namespace MapToMapConverter
         {
             try
             {
-                System.Diagnostics.Process.Start("Readme.txt");
+                // Mono's shell execute starts no opener, so there the desktop's opener gets the
+                // file itself, and a missing file fails as it does on Windows.
+                if (Type.GetType("Mono.Runtime") == null)
+                    System.Diagnostics.Process.Start("Readme.txt");
+                else if (System.IO.File.Exists("Readme.txt"))
+                    System.Diagnostics.Process.Start("xdg-open", "Readme.txt");
+                else
+                    throw new FileNotFoundException();
             }
             catch
             {

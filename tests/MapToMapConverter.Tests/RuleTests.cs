@@ -20,6 +20,7 @@ namespace MapToMapConverter.Tests
 
                 d.Write("tables/mmc_unitmodels.csv", "");
                 Assert.Equal(new[] { "Error: Source directory doesn't exist." }, d.Click("convertToolStripMenuItem"));
+                Assert.False(Directory.Exists(output));
 
                 string source = d.Write("src/GER.txt", "capital = 1");
                 d.Write("src/ITA.txt", "capital = \"1");

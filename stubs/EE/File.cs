@@ -21,7 +21,6 @@ namespace EE
     {
         readonly string path;
         string[] lines;
-        List<Token> tokens;
 
         class Token
         {
@@ -39,7 +38,7 @@ namespace EE
         {
             string text = System.IO.File.ReadAllText(path, System.Text.Encoding.Default);
             lines = text.Replace("\r\n", "\n").Split('\n');
-            tokens = Tokenize(text);
+            List<Token> tokens = Tokenize(text);
 
             Container root = new Container((string)null);
             Container block = root;

@@ -64,7 +64,7 @@ namespace MapToMapConverter.Tests
                 }
             };
             timer.Start();
-            object target = typeof(winMMC).GetField(control, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            object target = Get<object>(control);
             if (target is ToolStripItem) ((ToolStripItem)target).PerformClick(); else ((Button)target).PerformClick();
             timer.Stop();
             return shown;

@@ -12,7 +12,7 @@ namespace MapToMapConverter.Tests
     {
         const string Provinces = "10;100;101\n11;110\n12;120\n13;130\n14;140;;\n20;200\n";
 
-        static string Tables(FormDriver d)
+        internal static string Tables(FormDriver d)
         {
             d.Write("tables/mmc_leaders.csv", "5;55\n");
             d.Write("tables/mmc_ministers.csv", "7;77\n");

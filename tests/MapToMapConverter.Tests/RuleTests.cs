@@ -36,9 +36,7 @@ namespace MapToMapConverter.Tests
         {
             using (FormDriver d = new FormDriver())
             {
-                string tables = d.Write("tables/mmc_provinces.csv", "1;2\n");
-                foreach (string table in new[] { "leaders", "ministers", "unitmodels" }) d.Write("tables/mmc_" + table + ".csv", "");
-                d.Folders(tables, d.Write("src/GER.txt", "capital = 1 navalunit = { location = 9 }"), Path.Combine(d.Dir, "out"));
+                d.Folders(JobTests.Tables(d), d.Write("src/GER.txt", "capital = 10 navalunit = { location = 9 }"), Path.Combine(d.Dir, "out"));
                 d.Check("checkDeleteFleetsOnTheSeas", false);
 
                 d.Click("convertToolStripMenuItem");

@@ -190,7 +190,7 @@ technology = { prioritized = { infantry = 3 } }");
         {
             using (FormDriver d = new FormDriver())
             {
-                string opener = d.Write("bin/xdg-open", "#!/bin/sh\npwd > \"$0.log\"; echo \"$@\" >> \"$0.log\"\n");
+                string opener = d.Write("bin/xdg-open", "#!/bin/sh\n{ pwd; echo \"$@\"; } > \"$0.tmp\" && mv \"$0.tmp\" \"$0.log\"\n");
                 System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(opener, "xdg-open")).WaitForExit();
                 string path = Environment.GetEnvironmentVariable("PATH"), cwd = Environment.CurrentDirectory;
                 Environment.SetEnvironmentVariable("PATH", opener + ":" + path);

@@ -247,9 +247,9 @@ namespace MapToMapConverter
                     }
                 }
 
-                // The fourth pass depends on CoreList and MajorCapital from the provinces passes.
-                // This holds for this country and for every earlier country, so the order of
-                // passes and of files affects where units end up.
+                // With provinces converted, the fourth pass depends on CoreList and MajorCapital
+                // from the provinces passes. This holds for this country and for every earlier
+                // country, so the order of passes and of files affects where units end up.
                 if (checkOOB.Checked)
                 {
                     //fourth pass - change ids in units
@@ -275,20 +275,18 @@ namespace MapToMapConverter
                             }
                             else
                             {
-                                // A unit keeps its converted location only when this country holds
-                                // that province in CoreList. Otherwise it is moved to the capital
-                                // recorded in the first pass. For example, if country 2 controls
-                                // new province 812, a unit there stays at 812; a unit of country 3
-                                // in 812 goes to country 3's capital.
-                                if (CoreList[Int32.Parse(newId)] == x.ToString())
+                                // A unit keeps its converted location when provinces are not
+                                // converted, as CoreList and MajorCapital stay empty then, or when
+                                // this country holds that province in CoreList. Otherwise it is
+                                // moved to the capital recorded in the first pass. For example, if
+                                // country 2 controls new province 812, a unit there stays at 812;
+                                // a unit of country 3 in 812 goes to country 3's capital.
+                                if (!checkProvinces.Checked || CoreList[Int32.Parse(newId)] == x.ToString())
                                 {
                                     nodes[v].Value = newId;
                                 }
                                 else
                                 {
-                                    // MajorCapital[x] is set only by the first pass, which runs
-                                    // only when provinces are converted. Without it this
-                                    // assignment writes null.
                                     nodes[v].Value = MajorCapital[x];
                                 }
                             }

@@ -132,6 +132,10 @@ country = {
                 string ita = Read(Path.Combine(d.Dir, "out", "ITA.inc"));
                 Assert.Contains("capital = 200 ownedprovinces = { 130 200 }", ita);
                 Assert.Contains("landunit = { location = 200 }", ita);
+
+                d.Check("checkProvinces", false);
+                Assert.Equal(new[] { ": Conversion finished successfully." }, d.Click("convertToolStripMenuItem"));
+                Assert.Contains("location = 110 leader = 55", Read(Path.Combine(d.Dir, "out", "GER.inc")));
             }
         }
 

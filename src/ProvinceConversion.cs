@@ -40,7 +40,7 @@ namespace MapToMapConverter
             {
                 if (source[ruleno]==oldid)
                 {
-                    return destination[ruleno][index].ToString();
+                    return destination[ruleno][index];
                 }
             }
             return null;

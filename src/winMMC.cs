@@ -187,7 +187,7 @@ namespace MapToMapConverter
                             // is made here; the seventh pass removes duplicates.
                             for (int j = 0; j < provinceConversion.GetNewProvinceIDCount(nodes[i].Value); j++)
                             {
-                                (nodes[i].Parent as Container).Subnodes.Add(new Entry(provinceConversion.GetNewProvinceID(nodes[i].Value, j)));
+                                nodes[i].Parent.Subnodes.Add(new Entry(provinceConversion.GetNewProvinceID(nodes[i].Value, j)));
                             }
                             nodes[i].Discard();
                         }
@@ -207,14 +207,14 @@ namespace MapToMapConverter
                                 // string.
                                 if (MajorList[Int32.Parse(newId)] == null)
                                 {
-                                    (nodes[i].Parent as Container).Subnodes.Add(new Entry(newId));
+                                    nodes[i].Parent.Subnodes.Add(new Entry(newId));
                                     MajorList[Int32.Parse(newId)] = x.ToString();
                                 }
                             }
                             nodes[i].Discard();
                         }
 
-                        else if (nodes[i] is Entry && (nodes[i].Parent as Entity).Name == "controlledprovinces")
+                        else if (nodes[i] is Entry && nodes[i].Parent.Name == "controlledprovinces")
                         {
                             //change the id
                             for (int j = 0; j < provinceConversion.GetNewProvinceIDCount(nodes[i].Value); j++)
@@ -227,7 +227,7 @@ namespace MapToMapConverter
                                 // whether a unit may stay in its converted location.
                                 if (CoreList[Int32.Parse(newId)] == null)
                                 {
-                                    (nodes[i].Parent as Container).Subnodes.Add(new Entry(newId));
+                                    nodes[i].Parent.Subnodes.Add(new Entry(newId));
                                     CoreList[Int32.Parse(newId)] = x.ToString();
                                 }
                             }
@@ -266,7 +266,7 @@ namespace MapToMapConverter
                             {
                                 if (checkDeleteFleetsOnTheSeas.Checked)
                                 {
-                                    ((Entity)nodes[v].Parent).Discard();
+                                    nodes[v].Parent.Discard();
                                 }
                                 else
                                 {
@@ -301,35 +301,35 @@ namespace MapToMapConverter
                         if (nodes[v].IsContainer("division"))
                         {
                             //unitmodel - attribute type and model
-                            unittype = ((nodes[v] as Container).Subnodes.GetAttributeByName("type") as EE.Attribute).Value.ToLower();
+                            unittype = (nodes[v] as Container).Subnodes.GetAttributeByName("type").Value.ToLower();
 
                             // A missing model attribute is read as "0". When writing back, the
                             // attribute is added if it was absent.
-                            try { model = ((nodes[v] as Container).Subnodes.GetAttributeByName("model") as EE.Attribute).Value; }
+                            try { model = (nodes[v] as Container).Subnodes.GetAttributeByName("model").Value; }
                             catch { model = "0"; }
 
                             string[] unitmodels = unitModelConversion.GetNewUnitModel(unittype, model);
-                            ((nodes[v] as Container).Subnodes.GetAttributeByName("type") as EE.Attribute).Value = unitmodels[0];
+                            (nodes[v] as Container).Subnodes.GetAttributeByName("type").Value = unitmodels[0];
 
-                            try { ((nodes[v] as Container).Subnodes.GetAttributeByName("model") as EE.Attribute).Value = unitmodels[1]; }
+                            try { (nodes[v] as Container).Subnodes.GetAttributeByName("model").Value = unitmodels[1]; }
                             catch { (nodes[v] as Container).Subnodes.Add(new EE.Attribute("model", unitmodels[1])); }
                             
 
                             //brigade - attribute extra and brigade_model
                             if ((nodes[v] as Container).Subnodes.GetAttributeByName("extra") != null)
                             {
-                                unittype = ((nodes[v] as Container).Subnodes.GetAttributeByName("extra") as EE.Attribute).Value.ToLower();
+                                unittype = (nodes[v] as Container).Subnodes.GetAttributeByName("extra").Value.ToLower();
                                 
                                 // The brigade is handled like the division: the extra type is
                                 // lowercased, a missing brigade_model counts as "0", and it is
                                 // added if absent.
-                                try { model = ((nodes[v] as Container).Subnodes.GetAttributeByName("brigade_model") as EE.Attribute).Value; }
+                                try { model = (nodes[v] as Container).Subnodes.GetAttributeByName("brigade_model").Value; }
                                 catch { model = "0"; }
 
                                 unitmodels = unitModelConversion.GetNewUnitModel(unittype, model);
-                                ((nodes[v] as Container).Subnodes.GetAttributeByName("extra") as EE.Attribute).Value = unitmodels[0];
+                                (nodes[v] as Container).Subnodes.GetAttributeByName("extra").Value = unitmodels[0];
 
-                                try { ((nodes[v] as Container).Subnodes.GetAttributeByName("brigade_model") as EE.Attribute).Value = unitmodels[1]; }
+                                try { (nodes[v] as Container).Subnodes.GetAttributeByName("brigade_model").Value = unitmodels[1]; }
                                 catch { (nodes[v] as Container).Subnodes.Add(new EE.Attribute("brigade_model", unitmodels[1])); }
                             }
                         }
@@ -753,9 +753,9 @@ namespace MapToMapConverter
         {
             // The config file next to the executable must have exactly three lines: tables path,
             // source, destination. Any other count leaves the fields empty.
-            if (System.IO.File.Exists((Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "mmc_config.txt"))))
+            if (System.IO.File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "mmc_config.txt")))
             {
-                string[] lines = System.IO.File.ReadAllLines((Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "mmc_config.txt")));
+                string[] lines = System.IO.File.ReadAllLines(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "mmc_config.txt"));
                 if (lines.Length != 3) return;
                 textTablesPath.Text = lines[0];
                 textSource.Text = lines[1];

@@ -17,8 +17,8 @@ namespace MapToMapConverter
             destination = new string[lines.Length];
             for (int ruleno = 0; ruleno < lines.Length; ruleno++)
             {
-                source[ruleno] = lines[ruleno].Split(new char[1] { ';' })[0];
-                destination[ruleno] = lines[ruleno].Split(new char[1] { ';' })[1];
+                source[ruleno] = lines[ruleno].Split(';')[0];
+                destination[ruleno] = lines[ruleno].Split(';')[1];
             }
         }
 

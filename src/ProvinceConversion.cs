@@ -14,7 +14,7 @@ namespace MapToMapConverter
             destination = new string[lines.Length][];
             for (int ruleno = 0; ruleno < lines.Length; ruleno++)
             {
-                string[] splitrule = lines[ruleno].Split(new char[1] { ';' });
+                string[] splitrule = lines[ruleno].Split(';');
                 source[ruleno] = splitrule[0];
 
                 List<string> list = new List<string>();

@@ -21,7 +21,7 @@ namespace MapToMapConverter
             destinationModel = new string[lines.Length];
             for (int ruleno = 0; ruleno < lines.Length; ruleno++)
             {
-                string[] splitrule = lines[ruleno].Split(new char[1]{';'});
+                string[] splitrule = lines[ruleno].Split(';');
                 sourceType[ruleno] = splitrule[0];
                 sourceModel[ruleno] = splitrule[1];
                 destinationType[ruleno] = splitrule[2];

@@ -88,7 +88,7 @@ namespace MapToMapConverter
             string[] files = Directory.GetFiles(SourceDirectory);
 
             // Index i of containers, countries and files refers to the same file throughout. The
-            // country index is also what MajorList and CoreList store.
+            // country index is also what MajorList and ControllerList store.
             Container[] containers = new Container[files.Length];
             Country[] countries = new Country[files.Length];
 
@@ -130,7 +130,7 @@ namespace MapToMapConverter
         {
             //make a singular main list
             string[] MajorList = new string[10000];
-            string[] CoreList  = new string[10000];
+            string[] ControllerList = new string[10000];
             string[] MajorCapital = new string[Countries.Length];
             
             //parse province conversion table
@@ -222,13 +222,13 @@ namespace MapToMapConverter
                                 //ignore if an entry with the same number already exists
                                 newId = provinceConversion.GetNewProvinceID(nodes[i].Value, j);
 
-                                // CoreList works the same way as MajorList but is filled from
+                                // ControllerList works the same way as MajorList but is filled from
                                 // controlledprovinces. The fourth pass reads it back to decide
                                 // whether a unit may stay in its converted location.
-                                if (CoreList[Int32.Parse(newId)] == null)
+                                if (ControllerList[Int32.Parse(newId)] == null)
                                 {
                                     nodes[i].Parent.Subnodes.Add(new Entry(newId));
-                                    CoreList[Int32.Parse(newId)] = x.ToString();
+                                    ControllerList[Int32.Parse(newId)] = x.ToString();
                                 }
                             }
                             nodes[i].Discard();
@@ -247,9 +247,9 @@ namespace MapToMapConverter
                     }
                 }
 
-                // With provinces converted, the fourth pass depends on CoreList and MajorCapital
-                // from the provinces passes. This holds for this country and for every earlier
-                // country, so the order of passes and of files affects where units end up.
+                // With provinces converted, the fourth pass depends on ControllerList and
+                // MajorCapital from the provinces passes. This holds for this country and for every
+                // earlier country, so the order of passes and of files affects where units end up.
                 if (checkOOB.Checked)
                 {
                     //fourth pass - change ids in units
@@ -276,12 +276,13 @@ namespace MapToMapConverter
                             else
                             {
                                 // A unit keeps its converted location when provinces are not
-                                // converted, as CoreList and MajorCapital stay empty then, or when
-                                // this country holds that province in CoreList. Otherwise it is
-                                // moved to the capital recorded in the first pass. For example, if
-                                // country 2 controls new province 812, a unit there stays at 812;
-                                // a unit of country 3 in 812 goes to country 3's capital.
-                                if (!checkProvinces.Checked || CoreList[Int32.Parse(newId)] == x.ToString())
+                                // converted, as ControllerList and MajorCapital stay empty then,
+                                // or when this country holds that province in ControllerList.
+                                // Otherwise it is moved to the capital recorded in the first pass.
+                                // For example, if country 2 controls new province 812, a unit
+                                // there stays at 812; a unit of country 3 in 812 goes to country
+                                // 3's capital.
+                                if (!checkProvinces.Checked || ControllerList[Int32.Parse(newId)] == x.ToString())
                                 {
                                     nodes[v].Value = newId;
                                 }
@@ -685,9 +686,7 @@ namespace MapToMapConverter
             Country[] countries = new Country[files.Length];
 
             string[] MajorList = new string[10000];
-            // Here CoreList is indexed by country, not by province, and holds each country's
-            // capital id.
-            string[] CoreList  = new string[files.Length];
+            string[] MajorCapital = new string[files.Length];
 
             try
             {
@@ -719,7 +718,7 @@ namespace MapToMapConverter
                     {
                         if (nodes[j].IsAttribute("capital"))
                         {
-                            CoreList[i] = nodes[j].Value;
+                            MajorCapital[i] = nodes[j].Value;
                         }
                     }
 
@@ -743,7 +742,7 @@ namespace MapToMapConverter
             for (int i = 0; i < MajorList.Length; i++)
             {
                 if (MajorList[i] != null) 
-                    result += i + "\t" + countries[Int32.Parse(MajorList[i])].Tag + "\t" + (CoreList[Int32.Parse(MajorList[i])] == i.ToString() ? countries[Int32.Parse(MajorList[i])].Tag : "") + "\r\n";
+                    result += i + "\t" + countries[Int32.Parse(MajorList[i])].Tag + "\t" + (MajorCapital[Int32.Parse(MajorList[i])] == i.ToString() ? countries[Int32.Parse(MajorList[i])].Tag : "") + "\r\n";
             }
             Clipboard.SetText(result);
             MessageBox.Show("Output copied to clipboard.");

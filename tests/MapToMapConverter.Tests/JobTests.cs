@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MapToMapConverter.Tests
 {
-    /// <summary>One test a job of ../shared/JOBS.md, through the real window.</summary>
+    /// <summary>One test for each thing the window does, driven through the real window.</summary>
     public class JobTests
     {
         const string Provinces = "10;100;101\n11;110\n12;120\n13;130\n14;140;;\n20;200\n";
